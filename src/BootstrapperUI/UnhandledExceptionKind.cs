@@ -1,0 +1,11 @@
+namespace BootstrapperUI
+{
+    /// <summary>
+    /// Records which handler caught an unhandled exception.
+    /// </summary>
+    public enum UnhandledExceptionKind
+    {
+        CurrentDomain,
+        Dispatcher,
+    }
+}
