@@ -20,7 +20,7 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
         public void WriteEvent(string eventData, TelemetryEventIds telemetryEventId)
         {
             // Non-production builds write nothing, not even to the event log.
-            if (!Common.IsProdBuild())
+            if (!Helpers.Common.IsProdBuild())
             {
                 return;
             }

@@ -1,5 +1,4 @@
 using Intel.DSA.CommonCore.Helpers;
-using Intel.DSA.CommonCore.Models;
 using Intel.DSA.CommonCore.Models.Telemetry;
 using Microsoft.Win32;
 using System;
