@@ -1,5 +1,4 @@
 using BootstrapperUI.Controllers;
-using Intel.DSA.CommonCore.Models.Computer;
 using Intel.DSA.CommonCore.Models.Telemetry;
 using Intel.DSA.CommonCore.Models.Network;
 using System.Collections.Generic;

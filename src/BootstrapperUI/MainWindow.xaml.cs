@@ -2,7 +2,7 @@ namespace BootstrapperUI
 {
     using System.ComponentModel.Composition;
     using System.Windows;
-    using BootstrapperUI.ViewModels;
+    using global::BootstrapperUI.ViewModels;
 
     /// <summary>
     /// Interaction logic for MainWindow.xaml

@@ -46,8 +46,10 @@ namespace Intel.DSA.CommonCore.Enums
 	public enum TelemetryInvokedProgramName
 	{
 		/// <summary>
-		/// Starts at 1, so 0 is not a valid program name.
+		/// Starts at 1, so 0 is not a valid program name; Unknown is -1.
 		/// </summary>
+		[Description("Unknown")]
+		Unknown = -1,
 		[Description("Installer")]
 		Installer = 1,
 		[Description("ForceUpgrade")]
