@@ -757,11 +757,10 @@ namespace BootstrapperUI.ViewModels
                 // request can't change the state halfway through being read.
                 lock (this)
                 {
-                    // The current stage and state are saved so HandleCancelRequest can restore
-                    // them if the user answers No.
+                    // The current stage is saved so HandleCancelRequest can restore it if the
+                    // user answers No; Cancel has already saved the state from before the cancel.
                     _preCancelInstallerStage = InstallerStage;
                     InstallerStage = InstallerStage.ExecuteProgress;
-                    _preCancelInstallState = _installState;
                     // Returning Cancel here is how the engine learns to stop; the actual prompt
                     // only appears once Cancel has set CancellationPending.
                     e.Cancel = HandleCancelRequest(InstallerStage.ExecuteProgress) == Result.Cancel;
@@ -783,7 +782,6 @@ namespace BootstrapperUI.ViewModels
                     // This handler also records the stage as ExecuteProgress, while the telemetry
                     // stage passed to HandleCancelRequest is Progress.
                     InstallerStage = InstallerStage.ExecuteProgress;
-                    _preCancelInstallState = _installState;
                     e.Cancel = HandleCancelRequest(InstallerStage.Progress) == Result.Cancel;
                 }
             }
@@ -1084,8 +1082,8 @@ namespace BootstrapperUI.ViewModels
                 return Result.Cancel;
             }
 
-            // Answering No restores the stage and state saved just before this call, so the run
-            // continues as if the cancel had never been pressed.
+            // Answering No restores the stage saved by the progress handler and the state saved by
+            // Cancel, so the run continues as if the cancel had never been pressed.
             InstallerStage = _preCancelInstallerStage;
             _installState = _preCancelInstallState;
             return Result.Ok;
