@@ -6,6 +6,10 @@ namespace WixToolset.BootstrapperApplicationApi
 {
     public abstract class BootstrapperApplication
     {
+        // The stand-in engine has no related bundles, payloads to resolve or errors, so it raises
+        // none of DetectRelatedBundle, DetectRelatedMsiPackage, PlanRelatedBundleType,
+        // CacheAcquireResolving and Error.
+#pragma warning disable CS0067
         public event EventHandler<DetectRelatedBundleEventArgs> DetectRelatedBundle;
 
         public event EventHandler<DetectRelatedMsiPackageEventArgs> DetectRelatedMsiPackage;
@@ -31,22 +35,13 @@ namespace WixToolset.BootstrapperApplicationApi
         public event EventHandler<ProgressEventArgs> Progress;
 
         public event EventHandler<ErrorEventArgs> Error;
+#pragma warning restore CS0067
 
         protected internal virtual void OnCreate(CreateEventArgs args)
         {
         }
 
         protected internal abstract void Run();
-
-        protected internal virtual void OnDetectRelatedBundle(DetectRelatedBundleEventArgs args)
-        {
-            DetectRelatedBundle?.Invoke(this, args);
-        }
-
-        protected internal virtual void OnDetectRelatedMsiPackage(DetectRelatedMsiPackageEventArgs args)
-        {
-            DetectRelatedMsiPackage?.Invoke(this, args);
-        }
 
         protected internal virtual void OnDetectPackageComplete(DetectPackageCompleteEventArgs args)
         {
@@ -58,11 +53,6 @@ namespace WixToolset.BootstrapperApplicationApi
             DetectComplete?.Invoke(this, args);
         }
 
-        protected internal virtual void OnPlanRelatedBundleType(PlanRelatedBundleTypeEventArgs args)
-        {
-            PlanRelatedBundleType?.Invoke(this, args);
-        }
-
         protected internal virtual void OnPlanComplete(PlanCompleteEventArgs args)
         {
             PlanComplete?.Invoke(this, args);
@@ -71,11 +61,6 @@ namespace WixToolset.BootstrapperApplicationApi
         protected internal virtual void OnApplyComplete(ApplyCompleteEventArgs args)
         {
             ApplyComplete?.Invoke(this, args);
-        }
-
-        protected internal virtual void OnCacheAcquireResolving(CacheAcquireResolvingEventArgs args)
-        {
-            CacheAcquireResolving?.Invoke(this, args);
         }
 
         protected internal virtual void OnExecutePackageBegin(ExecutePackageBeginEventArgs args)
@@ -96,11 +81,6 @@ namespace WixToolset.BootstrapperApplicationApi
         protected internal virtual void OnProgress(ProgressEventArgs args)
         {
             Progress?.Invoke(this, args);
-        }
-
-        protected internal virtual void OnError(ErrorEventArgs args)
-        {
-            Error?.Invoke(this, args);
         }
     }
 }

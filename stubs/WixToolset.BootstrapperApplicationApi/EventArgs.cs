@@ -19,15 +19,6 @@ namespace WixToolset.BootstrapperApplicationApi
 
     public class DetectRelatedBundleEventArgs : EventArgs
     {
-        public DetectRelatedBundleEventArgs(string productCode, string bundleTag, string relationType, bool perMachine, string version)
-        {
-            ProductCode = productCode;
-            BundleTag = bundleTag;
-            RelationType = relationType;
-            PerMachine = perMachine;
-            Version = version;
-        }
-
         public string ProductCode { get; }
 
         public string BundleTag { get; }
@@ -41,14 +32,6 @@ namespace WixToolset.BootstrapperApplicationApi
 
     public class DetectRelatedMsiPackageEventArgs : EventArgs
     {
-        public DetectRelatedMsiPackageEventArgs(string packageId, bool perMachine, string version, RelatedOperation operation)
-        {
-            PackageId = packageId;
-            PerMachine = perMachine;
-            Version = version;
-            Operation = operation;
-        }
-
         public string PackageId { get; }
 
         public bool PerMachine { get; }
@@ -86,12 +69,6 @@ namespace WixToolset.BootstrapperApplicationApi
 
     public class PlanRelatedBundleTypeEventArgs : EventArgs
     {
-        public PlanRelatedBundleTypeEventArgs(string bundleId, RelatedBundlePlanType type)
-        {
-            BundleId = bundleId;
-            Type = type;
-        }
-
         public string BundleId { get; }
 
         public RelatedBundlePlanType Type { get; set; }
@@ -122,13 +99,6 @@ namespace WixToolset.BootstrapperApplicationApi
 
     public class CacheAcquireResolvingEventArgs : EventArgs
     {
-        public CacheAcquireResolvingEventArgs(bool foundLocal, string downloadUrl, CacheResolveOperation action)
-        {
-            FoundLocal = foundLocal;
-            DownloadUrl = downloadUrl;
-            Action = action;
-        }
-
         public bool FoundLocal { get; }
 
         public string DownloadUrl { get; }

@@ -2,6 +2,7 @@
 // Run hands the application a plain engine and command read from this process's command line.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -56,22 +57,37 @@ namespace WixToolset.BootstrapperApplicationApi
         }
 
         /// <summary>
-        /// Like Burn, the engine answers Detect, Plan and Apply on its own thread, in order: each
-        /// raises its completion with status 0 and no restart.
+        /// Like Burn, the engine answers Detect, Plan and Apply on its own thread, in order. It
+        /// installs nothing: it walks the bundle's chain, raises the events that Burn raises for each
+        /// package, and keeps the ids of the installed packages in a file in the temp folder, so that
+        /// a later run detects them.
         /// </summary>
         private class Engine : IEngine
         {
+            /// <summary>
+            /// ERROR_INSTALL_USEREXIT as an HRESULT: the status of an apply that a handler cancelled.
+            /// </summary>
+            private const int UserExit = unchecked((int)0x80070642);
+
+            /// <summary>
+            /// The bundle's chain, in install order.
+            /// </summary>
+            private static readonly string[] Chain = { "DriverSupportAssistantInstaller", "DCAInstaller" };
+
+            private static readonly string InstalledPackagesFile = Path.Combine(Path.GetTempPath(), "WixToolset.BootstrapperApplicationApi.installed.txt");
+
             private readonly BootstrapperApplication _application;
             private readonly Dictionary<string, string> _variables = new Dictionary<string, string>();
             private readonly object _workLock = new object();
             private Task _work = Task.CompletedTask;
+            private LaunchAction _action;
 
             public Engine(BootstrapperApplication application)
             {
                 _application = application;
+                SetVariableString("WixBundleOriginalSourceFolder", AppContext.BaseDirectory, false);
+                SetVariableString("ProgramFilesFolder", Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + Path.DirectorySeparatorChar, false);
             }
-
-            public int ExitCode { get; private set; }
 
             public void Log(LogLevel level, string message)
             {
@@ -80,22 +96,55 @@ namespace WixToolset.BootstrapperApplicationApi
 
             public void Detect()
             {
-                Post(() => _application.OnDetectComplete(new DetectCompleteEventArgs(0)));
+                Post(() =>
+                {
+                    List<string> installed = ReadInstalledPackages();
+                    foreach (string packageId in Chain)
+                    {
+                        _application.OnDetectPackageComplete(new DetectPackageCompleteEventArgs(packageId, installed.Contains(packageId) ? PackageState.Present : PackageState.Absent));
+                    }
+
+                    _application.OnDetectComplete(new DetectCompleteEventArgs(0));
+                });
             }
 
             public void Plan(LaunchAction action)
             {
-                Post(() => _application.OnPlanComplete(new PlanCompleteEventArgs(0)));
+                Post(() =>
+                {
+                    _action = action;
+                    _application.OnPlanComplete(new PlanCompleteEventArgs(0));
+                });
             }
 
+            /// <summary>
+            /// An install runs the chain, DCAInstaller only when DCASelectedForInstall is 1; a repair
+            /// runs the installed packages, an uninstall the same in reverse order. A cancel stops the
+            /// apply with ERROR_INSTALL_USEREXIT and leaves the installed packages as they were.
+            /// </summary>
             public void Apply(IntPtr hwndParent)
             {
-                Post(() => _application.OnApplyComplete(new ApplyCompleteEventArgs(0, ApplyRestart.None)));
+                Post(() =>
+                {
+                    List<string> installed = ReadInstalledPackages();
+                    List<string> packages = _action == LaunchAction.Install
+                        ? Chain.Where(packageId => packageId != "DCAInstaller" || GetVariableNumeric("DCASelectedForInstall") == 1).ToList()
+                        : _action == LaunchAction.Repair ? installed : Enumerable.Reverse(installed).ToList();
+
+                    if (!Execute(packages))
+                    {
+                        _application.OnApplyComplete(new ApplyCompleteEventArgs(UserExit, ApplyRestart.None));
+                        return;
+                    }
+
+                    File.WriteAllLines(InstalledPackagesFile, _action == LaunchAction.Uninstall ? Enumerable.Empty<string>() : installed.Union(packages));
+                    _application.OnApplyComplete(new ApplyCompleteEventArgs(0, ApplyRestart.None));
+                });
             }
 
             public void Quit(int exitCode)
             {
-                ExitCode = exitCode;
+                // The run ends when the application's Run returns; Program.Main returns its result.
             }
 
             public void SetVariableNumeric(string name, long value)
@@ -127,6 +176,49 @@ namespace WixToolset.BootstrapperApplicationApi
             public string FormatString(string format)
             {
                 return Regex.Replace(format, @"\[([^\[\]]+)\]", match => GetVariableString(match.Groups[1].Value));
+            }
+
+            private static List<string> ReadInstalledPackages()
+            {
+                return File.Exists(InstalledPackagesFile) ? File.ReadAllLines(InstalledPackagesFile).ToList() : new List<string>();
+            }
+
+            /// <summary>
+            /// Raises the execute events of each package, and its progress in a few steps, each after a
+            /// short pause. False when a handler cancels.
+            /// </summary>
+            private bool Execute(List<string> packages)
+            {
+                const int Steps = 5;
+                const int PauseMilliseconds = 400;
+                for (int index = 0; index < packages.Count; index++)
+                {
+                    Thread.Sleep(PauseMilliseconds);
+                    var begin = new ExecutePackageBeginEventArgs(packages[index]);
+                    _application.OnExecutePackageBegin(begin);
+                    if (begin.Cancel)
+                    {
+                        return false;
+                    }
+
+                    _application.OnExecuteMsiMessage(new ExecuteMsiMessageEventArgs(packages[index]));
+                    for (int step = 1; step <= Steps; step++)
+                    {
+                        Thread.Sleep(PauseMilliseconds);
+                        int packagePercentage = step * 100 / Steps;
+                        int overallPercentage = (index * 100 + packagePercentage) / packages.Count;
+                        var executeProgress = new ExecuteProgressEventArgs(packages[index], packagePercentage, overallPercentage);
+                        _application.OnExecuteProgress(executeProgress);
+                        var progress = new ProgressEventArgs(overallPercentage);
+                        _application.OnProgress(progress);
+                        if (executeProgress.Cancel || progress.Cancel)
+                        {
+                            return false;
+                        }
+                    }
+                }
+
+                return true;
             }
 
             private void Post(Action callback)
