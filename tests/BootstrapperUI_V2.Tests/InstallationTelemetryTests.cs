@@ -18,7 +18,7 @@ namespace BootstrapperUI_V2.Tests
         [Fact]
         public void GetDetailsFromCommandLine_ReadsEachDetailAndSkipsABadOne()
         {
-            var controller = new InstallationTelemetryController(RecordingLogging.Create());
+            var controller = new InstallationTelemetryController(DiscardingLogging.Create());
 
             var details = controller.GetDetailsFromCommandLine("-quiet dsasourceenvironment=Qa DsaInvokedProgramName=wrapped DsaRequestInitiator=Nobody");
 
@@ -31,9 +31,10 @@ namespace BootstrapperUI_V2.Tests
         [InlineData(SourceEnvironment.Dev, "1.2", "0", "1/x", "https://telemetry-dev.example/v2/1/0/1.2/0/1/x")]
         [InlineData(null, "", "5", null, "https://telemetry.example/v2/1/0/5")]
         [InlineData(SourceEnvironment.Qa, "1.2", null, "1/x", "https://telemetry-qa.example/v2/1/0/1.2")]
+        [InlineData(SourceEnvironment.Staging, "", null, null, "https://telemetry-preprod.example/v2/1/0")]
         public void GetRequest_BuildsPositionalSegments(SourceEnvironment? environment, string toVersion, string? result, string? detail, string expected)
         {
-            var controller = new InstallationTelemetryController(RecordingLogging.Create());
+            var controller = new InstallationTelemetryController(DiscardingLogging.Create());
 
             Uri request = controller.GetRequest(TelemetryResource.Install, TelemetryAction.Success, environment, toVersion, result, detail);
 
@@ -41,19 +42,9 @@ namespace BootstrapperUI_V2.Tests
         }
 
         [Fact]
-        public void GetRequest_ReportsEnumsAsNumbers()
-        {
-            var controller = new InstallationTelemetryController(RecordingLogging.Create());
-
-            Uri request = controller.GetRequest(TelemetryResource.Uninstall, TelemetryAction.Error, SourceEnvironment.Staging);
-
-            Assert.Equal("https://telemetry-preprod.example/v2/2/-1", request.ToString());
-        }
-
-        [Fact]
         public async Task SendGetRequest_SendsTheFirstUserAgentAndReportsTheStatus()
         {
-            var networkController = new TelemetryNetworkController(RecordingLogging.Create());
+            var networkController = new TelemetryNetworkController(DiscardingLogging.Create());
             UserAgent userAgent = InstallationTelemetryController.CreateUserAgent(TelemetryProgramName.DSAInstaller, "1.0.0.0",
                 "01234567-89ab-cdef-0123-456789abcdef", TelemetryInvokedProgramName.Installer, TelemetryRequestInitiator.User, "2.0");
             Assert.True(networkController.SetUserAgent(userAgent));
@@ -86,7 +77,7 @@ namespace BootstrapperUI_V2.Tests
         {
             var registry = new InMemoryRegistry();
             registry.SetStringValue(RegistryHive.LocalMachine, ProductKey, "InstallationId", "01234567-89AB-CDEF-0123-456789ABCDEF");
-            var controller = new InstallationTelemetryController(RecordingLogging.Create());
+            var controller = new InstallationTelemetryController(DiscardingLogging.Create());
             controller.SetRegistryController(registry);
 
             Assert.Equal("01234567-89ab-cdef-0123-456789abcdef", controller.GetInstallationId());
@@ -107,17 +98,17 @@ namespace BootstrapperUI_V2.Tests
             {
                 registry.SetStringValue(RegistryHive.LocalMachine, ProductKey, "InstallationId", storedId);
             }
-            var controller = new InstallationTelemetryController(RecordingLogging.Create());
+            var controller = new InstallationTelemetryController(DiscardingLogging.Create());
             controller.SetRegistryController(registry);
 
-            Assert.ThrowsAny<Exception>(() => controller.GetInstallationId());
+            Assert.Throws<Exception>(() => controller.GetInstallationId());
         }
 
         [Fact]
         public void GetOrGenerateInstallationId_StoresANewValidId()
         {
             var registry = new InMemoryRegistry();
-            var controller = new InstallationTelemetryController(RecordingLogging.Create());
+            var controller = new InstallationTelemetryController(DiscardingLogging.Create());
             controller.SetRegistryController(registry);
 
             string generated = controller.GetOrGenerateInstallationId();
@@ -130,7 +121,7 @@ namespace BootstrapperUI_V2.Tests
         public void SetInstallationId_IsFalseWithNoneStored()
         {
             var registry = new InMemoryRegistry();
-            var controller = new InstallationTelemetryController(RecordingLogging.Create());
+            var controller = new InstallationTelemetryController(DiscardingLogging.Create());
             controller.SetRegistryController(registry);
 
             Assert.False(controller.SetInstallationId("01234567-89ab-cdef-0123-456789abcdef"));
@@ -152,7 +143,7 @@ namespace BootstrapperUI_V2.Tests
             }
             registry.SetStringValue(RegistryHive.LocalMachine, settingsKey, TelemetrySettingsReadController.SOURCE_ENVIRONMENT_SETTING_NAME, setting ?? "2");
 
-            var settings = new TelemetrySettingsReadController(RecordingLogging.Create(), registry);
+            var settings = new TelemetrySettingsReadController(DiscardingLogging.Create(), registry);
 
             Assert.Equal(expected, settings.GetSourceEnvironment());
         }

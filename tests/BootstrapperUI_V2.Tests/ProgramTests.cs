@@ -3,10 +3,13 @@ using BootstrapperUI;
 using BootstrapperUI.Controllers;
 using BootstrapperUI.ViewModels;
 using CommunityToolkit.Mvvm.Input;
+using Intel.DSA.CommonCore.Controllers;
 using Intel.DSA.CommonCore.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
 using System.Security.Cryptography;
 using WixToolset.BootstrapperApplicationApi;
 using Xunit;
@@ -51,6 +54,19 @@ namespace BootstrapperUI_V2.Tests
             Assert.Equal("OK", ErrorHelper.HResultToMessage(0));
             Assert.StartsWith("0x80070005 ", ErrorHelper.HResultToMessage(unchecked((int)0x80070005)));
             Assert.Equal("Result 1 (0x1)", ErrorHelper.HResultToMessage(1));
+        }
+
+        [Theory]
+        [InlineData("Debug", true, false, false)]
+        [InlineData("Beta", false, true, false)]
+        [InlineData("Release", false, false, true)]
+        public void BuildKindController_TellsTheKindFromTheAssemblyConfiguration(string configuration, bool dev, bool beta, bool prod)
+        {
+            var configurationAttribute = new CustomAttributeBuilder(typeof(AssemblyConfigurationAttribute).GetConstructor(new[] { typeof(string) }), new object[] { configuration });
+            var buildKind = new BuildKindController();
+            buildKind.SetAssembly(AssemblyBuilder.DefineDynamicAssembly(new AssemblyName(configuration), AssemblyBuilderAccess.Run, new[] { configurationAttribute }));
+
+            Assert.Equal((dev, beta, prod), (buildKind.IsDevBuild(), buildKind.IsBetaBuild(), buildKind.IsProdBuild()));
         }
 
         [Theory]
@@ -107,7 +123,7 @@ namespace BootstrapperUI_V2.Tests
         {
             ILogging logging = new InstallerLoggingController(new RecordingEngine { Throws = true });
 
-            logging.TraceInformation("message", typeof(ProgramTests));
+            Assert.Null(Record.Exception(() => logging.TraceInformation("message", typeof(ProgramTests))));
         }
 
         [Theory]

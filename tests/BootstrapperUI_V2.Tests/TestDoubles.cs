@@ -8,20 +8,17 @@ using System.Reflection;
 namespace BootstrapperUI_V2.Tests
 {
     /// <summary>
-    /// An ILogging that records the name of each call.
+    /// An ILogging that takes every call and does nothing.
     /// </summary>
-    public class RecordingLogging : DispatchProxy
+    public class DiscardingLogging : DispatchProxy
     {
-        public List<string> Calls { get; } = new List<string>();
-
         public static ILogging Create()
         {
-            return DispatchProxy.Create<ILogging, RecordingLogging>();
+            return DispatchProxy.Create<ILogging, DiscardingLogging>();
         }
 
         protected override object Invoke(MethodInfo targetMethod, object[] args)
         {
-            Calls.Add(targetMethod.Name);
             return targetMethod.ReturnType == typeof(bool) ? (object)true : null;
         }
     }

@@ -14,11 +14,6 @@ namespace BootstrapperUI.ViewModels
     /// </summary>
     public class FailureVM : ObservableRecipient
     {
-        /// <summary>
-        /// ERROR_INSTALL_ALREADY_RUNNING; its HRESULT is 0x80070652.
-        /// </summary>
-        private const int InstallAlreadyRunningCode = 1618;
-
         public RelayCommand CloseCommand { get; }
 
         public string Header { get; }
@@ -65,7 +60,7 @@ namespace BootstrapperUI.ViewModels
                 return (Resources.Resources.SetupFailed, Resources.Resources.InstallFailedStopBlock);
             }
 
-            if (win32Code == InstallAlreadyRunningCode)
+            if (win32Code == (int)Win32ErrorCode.InstallAlreadyRunning)
             {
                 return (Resources.Resources.InstallAlreadyRunningHeader, Resources.Resources.InstallAlreadyRunning);
             }

@@ -7,6 +7,7 @@ namespace Intel.DSA.CommonCore.Enums
     {
         Cancelled = 1223,
         InstallCanceledByUser = 1602,
+        InstallAlreadyRunning = 1618,
         InstallSecureList = 1625
     }
 }

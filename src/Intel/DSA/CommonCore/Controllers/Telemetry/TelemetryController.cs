@@ -1,4 +1,5 @@
 using Intel.DSA.CommonCore.Helpers;
+using Intel.DSA.CommonCore.Models;
 using Intel.DSA.CommonCore.Models.Telemetry;
 using Microsoft.Win32;
 using System;
