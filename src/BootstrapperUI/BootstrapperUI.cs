@@ -197,20 +197,19 @@ namespace BootstrapperUI
                 }
                 catch (Exception ex)
                 {
+                    // Keeps the Win32 form of the failure so the final Engine.Quit reports it.
+                    Result = ErrorHelper.HResultToWin32(ex.HResult);
                     this.RecordException(ex, TelemetryCommonExitCodes.GenericError);
 
-                    if (RecordEventTelemetryTask != null)
-                    {
-                        // This does concatenate exception type and result detail, but this is also the best location to capture the whole exception including the stack trace.
-                        Engine.Log(LogLevel.Error, $"BootstrapperUI.Run exception: 0x{(uint)ex.HResult:X8} {ex}");
-                    }
+                    // This does concatenate exception type and result detail, but this is also the best location to capture the whole exception including the stack trace.
+                    Engine.Log(LogLevel.Error, $"BootstrapperUI.Run exception: 0x{(uint)ex.HResult:X8} {ex}");
                 }
 
                 // Waits for the last telemetry upload so the process does not quit while the event
                 // is still being sent.
                 try
                 {
-                    Task.WaitAll(new Task[] { RecordEventTelemetryTask });
+                    Task.WaitAll(new Task[] { RecordEventTelemetryTask ?? Task.CompletedTask });
                 }
                 catch (AggregateException aggEx)
                 {

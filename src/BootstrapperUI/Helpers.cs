@@ -43,7 +43,7 @@ namespace BootstrapperUI
                 using (var searcher = new ManagementObjectSearcher(
                            "SELECT OperatingSystemSKU FROM win32_operatingsystem"))
                 {
-                    var information = searcher.Get();
+                    using var information = searcher.Get();
                     foreach (var os in information)
                     {
                         // The SKU is compared as text against the one value treated as LTSC. Every

@@ -235,14 +235,14 @@ namespace BootstrapperUI.ViewModels
         {
             try
             {
-                // With several related bundles detected, the lowest version string wins, using
-                // ordinal string order, so "10.0" sorts before "9.0".
+                // With several related bundles detected, the lowest version wins, compared as
+                // versions, so "9.0" sorts before "10.0".
                 if (_installedDsaVersions.Count == 0)
                     CurrentlyInstalledDsaVersion = null;
                 else if (_installedDsaVersions.Count == 1)
                     CurrentlyInstalledDsaVersion = _installedDsaVersions[0];
                 else
-                    CurrentlyInstalledDsaVersion = _installedDsaVersions.Min();
+                    CurrentlyInstalledDsaVersion = _installedDsaVersions.MinBy(v => System.Version.TryParse(v, out Version? parsed) ? parsed : null);
 
                 // Only the main package and the component package drive state; detection of other
                 // packages only updates the installed version above.
@@ -510,6 +510,10 @@ namespace BootstrapperUI.ViewModels
                     if (e.Status >= 0)
                     {
                         BootstrapperUI.Result = e.Status;
+                        if (e.Restart != ApplyRestart.None)
+                        {
+                            reason = e.Restart == ApplyRestart.RestartInitiated ? RebootReason.RestartInitiated : RebootReason.RestartRequired;
+                        }
                         if (preApplyCompleteInstallState == InstallState.Installing)
                         {
                             if (e.Restart == ApplyRestart.None)
@@ -557,7 +561,7 @@ namespace BootstrapperUI.ViewModels
                     }
                     else if (e.Status == -2147023295 // ERROR_INSTALL_SERVICE_FAILURE
 
-            && (_installState == InstallState.Finished || preApplyCompleteInstallState == InstallState.Repairing
+            && (preApplyCompleteInstallState == InstallState.Finished || preApplyCompleteInstallState == InstallState.Repairing
                     || preApplyCompleteInstallState == InstallState.CancellationPending || preApplyCompleteInstallState == InstallState.Installing
                     || preApplyCompleteInstallState == InstallState.Uninstalling))
                     {
@@ -566,7 +570,7 @@ namespace BootstrapperUI.ViewModels
                     }
                     else if (e.Status == -2147023278 // ERROR_INSTALL_ALREADY_RUNNING
 
-             && (_installState == InstallState.Finished || preApplyCompleteInstallState == InstallState.Repairing
+             && (preApplyCompleteInstallState == InstallState.Finished || preApplyCompleteInstallState == InstallState.Repairing
                     || preApplyCompleteInstallState == InstallState.CancellationPending || preApplyCompleteInstallState == InstallState.Installing
                     || preApplyCompleteInstallState == InstallState.Uninstalling))
                     {
@@ -640,7 +644,7 @@ namespace BootstrapperUI.ViewModels
                     }
                     else if (e.Status == -2147023295 // ERROR_INSTALL_SERVICE_FAILURE
 
-                        && (_installState == InstallState.Finished || preApplyCompleteInstallState == InstallState.Repairing
+                        && (preApplyCompleteInstallState == InstallState.Finished || preApplyCompleteInstallState == InstallState.Repairing
                         || preApplyCompleteInstallState == InstallState.CancellationPending || preApplyCompleteInstallState == InstallState.Installing
                         || preApplyCompleteInstallState == InstallState.Uninstalling))
                     {
@@ -649,7 +653,7 @@ namespace BootstrapperUI.ViewModels
                     }
                     else if (e.Status == -2147023278 // ERROR_INSTALL_ALREADY_RUNNING
 
-                            && (_installState == InstallState.Finished || preApplyCompleteInstallState == InstallState.Repairing
+                            && (preApplyCompleteInstallState == InstallState.Finished || preApplyCompleteInstallState == InstallState.Repairing
                             || preApplyCompleteInstallState == InstallState.CancellationPending ||
                             preApplyCompleteInstallState == InstallState.Installing
                             || preApplyCompleteInstallState == InstallState.Uninstalling))
@@ -940,8 +944,12 @@ namespace BootstrapperUI.ViewModels
             lock (this)
             {
                 // Only marks the request; the prompt and the real cancel happen on the next
-                // progress callback in HandleCancelRequest.
-                _preCancelInstallState = _installState;
+                // progress callback in HandleCancelRequest. A second press before then keeps the
+                // state saved by the first.
+                if (_installState != InstallState.CancellationPending)
+                {
+                    _preCancelInstallState = _installState;
+                }
                 _installState = InstallState.CancellationPending;
             }
         }
@@ -1011,7 +1019,7 @@ namespace BootstrapperUI.ViewModels
 
             BootstrapperUI.Engine.Log(LogLevel.Standard, $"Uninstalling related bundle: {relatedBundleExe} {uninstallArgs}");
 
-            var process = new Process
+            using var process = new Process
             {
                 StartInfo = new ProcessStartInfo
                 {

@@ -61,7 +61,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
                 }
 
                 // first check that there are no security problems with the path itself; Note all APIs must not be using UNC or short names.
-                PathSafetyEnum retVal = IsDirectorySafe(Path.GetDirectoryName(path), false);
+                PathSafetyEnum retVal = IsDirectorySafe(Path.GetDirectoryName(path), silentMode);
                 if (retVal != PathSafetyEnum.SafeDirectory)
                 {
                     return retVal;
