@@ -162,10 +162,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
             {
                 // Verify that the path has no security problems
                 PathSafetyEnum result = IsDirectorySafe(dsaDirectory);
-
-                // The safety check runs a second time here and its result is what decides; the
-                // value stored above is not read.
-                if (IsDirectorySafe(dsaDirectory) != PathSafetyEnum.SafeDirectory)
+                if (result != PathSafetyEnum.SafeDirectory)
                 {
                     return false;
                 }
@@ -540,11 +537,11 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
                 {
                     // Check that the file part of this directory is safe
                     // Enough to assume that any reparse point inside of the directory is a bad idea
-                    PathSafetyEnum directorySafe = IsFileSafe(file);
+                    PathSafetyEnum fileSafe = IsFileSafe(file);
 
                     // The check repeats inside the lock because the tree walk above ran earlier
                     // and the file may have changed since.
-                    if (directorySafe == PathSafetyEnum.SafeFile)
+                    if (fileSafe == PathSafetyEnum.SafeFile)
                     {
                         // File might have already been deleted; this is a no-op, but valid.
                         File.Delete(file);

@@ -110,13 +110,12 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
                 throw new Exception("Software\\Intel\\Driver and Support Assistant registry key does not exist");     
             }
 
-            object installationIdRegistryValue;
             if (!_registryController.DoesValueExist(
                 RegistryHive.LocalMachine, 
                 "Software\\Intel\\Driver and Support Assistant", 
                 "InstallationId", 
                 RegistryValueKind.String, 
-                out installationIdRegistryValue))
+                out _))
             {
                 throw new Exception("InstallationId registry value does not exist");
             }
@@ -197,8 +196,8 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
             {
                 ProgramName = programName.GetDescription(),
                 ProgramVersion = programVersion,
-                InvokedProgram = (invokedProgram != null) ? ((TelemetryInvokedProgramName)invokedProgram).GetInstallationTelemetryDescription() : null,
-                RequestInitiator = (requestInitiator != null) ? ((TelemetryRequestInitiator)requestInitiator).GetInstallationTelemetryDescription() : null,
+                InvokedProgram = invokedProgram?.GetInstallationTelemetryDescription(),
+                RequestInitiator = requestInitiator?.GetInstallationTelemetryDescription(),
                 InstalledDsaVersion = installedDsaVersion,
                 InstallationId = installationId
             };
@@ -302,7 +301,7 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
         /// </summary>
         internal static bool IsValidInstallationId(string installationId)
         {
-            if (!Guid.TryParseExact(installationId, "D", out var guid))
+            if (!Guid.TryParseExact(installationId, "D", out _))
             {
                 return false;
             }

@@ -77,7 +77,7 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
                         resultXml = _illegalEventDataPattern.Replace(resultXml, "$$${num}");
 
                         // If the event is too big, then we should bail out.
-                        if (resultXml.Length > (31839))
+                        if (resultXml.Length > 31839)
                         {
                             return null;
                         }

@@ -34,8 +34,7 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
         {
             try
             {
-                object registryDebugValue;
-                return _registryController.DoesValueExist(RegistryHive.LocalMachine, CommonConstants.IDSA_SETTINGS_KEY, DATA_ENVIRONMENT_SETTING_NAME, RegistryValueKind.String, out registryDebugValue);
+                return _registryController.DoesValueExist(RegistryHive.LocalMachine, CommonConstants.IDSA_SETTINGS_KEY, DATA_ENVIRONMENT_SETTING_NAME, RegistryValueKind.String, out _);
             }
             catch (Exception e)
             {
