@@ -13,8 +13,7 @@ namespace BootstrapperUI_V2
             // The computed hash is upper-case hex without dashes, so the expected value is
             // upper-cased before the ordinal compare; it must not contain dashes. A null
             // expectedHash throws.
-            var isValid = string.Equals(expectedHash.ToUpperInvariant(), calculatedHash);
-            return isValid;
+            return string.Equals(expectedHash.ToUpperInvariant(), calculatedHash);
         }
 
         private static string GetSHA512Hash(string filePath)

@@ -218,8 +218,7 @@ namespace BootstrapperUI.ViewModels
                 // so Install skips the consent screen and keeps it selected.
                 if (e.PackageId == "DCAInstaller")
                 {
-                    RelatedOperation operation = e.Operation;
-                    if (operation == RelatedOperation.MinorUpdate || operation == RelatedOperation.MajorUpgrade)
+                    if (e.Operation == RelatedOperation.MinorUpdate || e.Operation == RelatedOperation.MajorUpgrade)
                     {
                         _icipUpdating = true;
                     }
@@ -731,7 +730,7 @@ namespace BootstrapperUI.ViewModels
                                 BootstrapperUI.Engine.GetVariableString("DCAFileHash")
                             );
 
-                            if (_icipHashFail == true)
+                            if (_icipHashFail)
                             {
                                 BootstrapperUI.Engine.Log(LogLevel.Error, "DCA hash mismatch");
                                 e.Cancel = true;
@@ -1162,11 +1161,8 @@ namespace BootstrapperUI.ViewModels
         {
             try
             {
-                DateTime utcNow = DateTime.UtcNow;
-                DateTime unixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
                 // Seconds since the Unix epoch, truncated, e.g. 1.5 s past the epoch gives 1.
-                long epochSeconds = (long)(utcNow - unixEpoch).TotalSeconds;
-                return epochSeconds;
+                return (long)(DateTime.UtcNow - DateTime.UnixEpoch).TotalSeconds;
             }
             catch
             {

@@ -112,7 +112,7 @@ namespace BootstrapperUI.ViewModels
                 {
                     // At 98 percent or more of this package, cancel turns off. Nothing in this
                     // class turns it back on.
-                    if (!(e.ProgressPercentage < 98))
+                    if (e.ProgressPercentage >= 98)
                     {
                         CancelEnabled = false;
                     }
